@@ -190,9 +190,9 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Proxy.Client
 
                 // The body is read in full before closing, because closing the response also ends
                 // its stream.
-                response.Close();
-
                 int c = (int)response.StatusCode;
+
+                response.Close();
 
                 if (c < 200 || c >= 300)
                 {

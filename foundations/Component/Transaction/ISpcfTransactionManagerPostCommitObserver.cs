@@ -1,0 +1,10 @@
+namespace Intuit.Spc.Foundations.Component.Transaction
+{
+	/// <summary>
+	/// Told after a transaction manager's commit.
+	/// </summary>
+	public interface ISpcfTransactionManagerPostCommitObserver
+	{
+		void ObserveTransactionManagerPostCommit();
+	}
+}
