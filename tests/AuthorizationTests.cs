@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 
 using Intuit.Spc.Foundations.Component.Access;
 using Intuit.Spc.Foundations.ComponentSpecific.Access;
@@ -65,6 +66,8 @@ namespace Tests
 				</Permission>
 				<Permission PermissionId=""2"" Name=""Middle"" ParentId=""1""/>
 				<Permission PermissionId=""3"" Name=""Leaf"" ParentId=""2""/>
+				<Permission PermissionId=""4"" Name=""Loop"" ParentId=""5""/>
+				<Permission PermissionId=""5"" Name=""Back"" ParentId=""4""/>
 			</AuthorizationData>");
 			mProvider.Initialize();
 
@@ -72,6 +75,9 @@ namespace Tests
 			Assert.False(Check("Leaf", "A", "B"));
 			Assert.True(Check("Leaf", "C", "B"));
 			Assert.False(Check("Leaf", "C"));
+			Task<bool> loop = Task.Run(() => Check("Loop", "B"));
+			Assert.True(loop.Wait(5000));
+			Assert.False(loop.Result);
 			Assert.Throws<SpcfAccessModuleException>(() => Check("Nothing", "B"));
 			SpcfPrincipal.Current = null;
 			Assert.Throws<SpcfAccessModuleException>(() => mProvider.CheckPermission(new SpcfPermission("Leaf")));

@@ -94,5 +94,17 @@ namespace Tests
 			Assert.Equal(new[] { "rollback" }, mSeen);
 			Assert.Null(Transaction.Current);
 		}
+
+		[Fact]
+		public void FailedOuterCommitLetsTheNextBeginStartAfresh()
+		{
+			mManager.Begin();
+			Transaction.Current.Rollback();
+			Assert.Throws<TransactionAbortedException>(() => mManager.Commit());
+			mManager.Begin();
+			Assert.NotNull(Transaction.Current);
+			mManager.Commit();
+			Assert.Equal(new[] { "second", "first" }, mSeen);
+		}
 	}
 }

@@ -134,7 +134,7 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Access
 			{
 				for (int i = 0; i < assignment.Length; i++)
 				{
-					if(assignment[i].RoleId.Equals(roleId))
+					if(assignment[i].RoleId != null && assignment[i].RoleId.Equals(roleId))
 					{
 						// Any Access value other than "Grant" is treated as Deny.
 						if(assignment[i].Access.Equals(AccessType.Grant.ToString()))
@@ -153,8 +153,8 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Access
 		
 		/// <summary>
 		/// Walks the ParentId chain upward and returns the nearest ancestor's assignment for the
-		/// role. The validator does not reject cycles, so a ParentId cycle without a matching
-		/// assignment loops forever.
+		/// role. The validator does not reject cycles, so the walk stops after as many steps as
+		/// there are permissions.
 		/// </summary>
 		private AccessType IsPermissionHierarchyAssignedToRole(String permissionId, String roleId)
 		{
@@ -166,7 +166,8 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Access
 
 			String parentId = perm.ParentId;
 			perm = GetPermissionById(parentId);
-			while(perm != null)
+			int stepsLeft = mAuthorizationDataObject.Permission.Length;
+			while(perm != null && stepsLeft-- > 0)
 			{
 				parentId = perm.ParentId;
 				AccessType accessType = GetAccess(perm.PermissionAssignment, roleId);
@@ -212,9 +213,8 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Access
 			{
 				for (int i = 0; i < permissions.Length; i++)
 				{
-					// A permission with no Name attribute makes Equals throw here, and a name
-					// lookup finds only the first match.
-					if(permissions[i].Name.Equals(name))
+					// A name lookup finds only the first match.
+					if(name.Equals(permissions[i].Name))
 					{
 						return permissions[i];
 					}

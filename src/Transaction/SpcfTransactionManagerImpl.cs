@@ -92,8 +92,8 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Transaction
                 if (sRefcount == 1)
                 {
                     //Commit the main transaction here
-                    mSpcfTransaction.Commit();
                     sRefcount = 0;
+                    mSpcfTransaction.Commit();
                     slogger.Debug("TxScope is Committed and Disposed as refcount == 0");
                     //We are commiting indirectly the main transaction, so 
                     //lets notify all callback observers!
