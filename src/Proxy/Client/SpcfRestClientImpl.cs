@@ -40,11 +40,9 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Proxy.Client
             // again in a new SpcfRemoteProxyException carrying the same message.
             try
             {
-                result = null;
-
                 String aXml = null;
 
-                String operation = (String)Operation;
+                String operation = Operation;
 
                 if (operation == null)
                 {
@@ -115,9 +113,7 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Proxy.Client
         {
             try
             {
-                String sResultXml = null;
-
-                String operation = (String) Operation;
+                String operation = Operation;
 
                 ISpcfNode node = Node;
 
@@ -190,19 +186,17 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Proxy.Client
 
                 // The body is read in full before closing, because closing the response also ends
                 // its stream.
-                int c = (int)response.StatusCode;
+                int statusCode = (int)response.StatusCode;
 
                 response.Close();
 
-                if (c < 200 || c >= 300)
+                if (statusCode < 200 || statusCode >= 300)
                 {
-                    throw new SpcfRemoteProxyException("HTTP error encountered (" + c
+                    throw new SpcfRemoteProxyException("HTTP error encountered (" + statusCode
                             + ") for " + operation + " to " + sURL.ToString() + ". Details: " + readToEnd);
                 }
 
-                sResultXml = readToEnd;
-
-                return sResultXml;
+                return readToEnd;
             }
             catch (Exception aRe)
             {
