@@ -10,7 +10,7 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Transaction
     class SpcfTransactionImpl 
             : SpcfTransaction
     {
-        private TransactionScope sTxScope;
+        private TransactionScope mTxScope;
 
         public SpcfTransactionImpl()
             : base()
@@ -20,7 +20,7 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Transaction
 
         public override void Begin()
         {
-            sTxScope = new TransactionScope();
+            mTxScope = new TransactionScope();
         }
 
         /// <summary>
@@ -28,8 +28,8 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Transaction
         /// </summary>
         public override void Commit()
         {
-            sTxScope.Complete();
-            sTxScope.Dispose();
+            mTxScope.Complete();
+            mTxScope.Dispose();
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Transaction
         /// </summary>
         public override void Rollback()
         {
-            sTxScope.Dispose();
+            mTxScope.Dispose();
         }
     }
 }

@@ -212,9 +212,9 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Transaction
                        //notify the callback observer
                        observer.ObserveTransactionManagerPostCommit();
                    }
-                   catch (Exception mexp)
+                   catch (Exception e)
                    {
-                       slogger.Info("SpcfExceptionHandling:" + mexp.ToString());
+                       slogger.Info("SpcfExceptionHandling:" + e.ToString());
                    }
                }
                //Clear the observers
