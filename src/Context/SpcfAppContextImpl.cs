@@ -93,13 +93,13 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Context
 	        // factory yields an empty list.
 	        if (componentFactory != null && componentFactory.GetType() == typeof(SpcfComponentFactoryImpl))
 	        {
-                Spring.Objects.Factory.Xml.XmlObjectFactory o = ((SpcfComponentFactoryImpl)componentFactory).ToSpecific();
-	            if (o != null)
+                Spring.Objects.Factory.Xml.XmlObjectFactory objectFactory = ((SpcfComponentFactoryImpl)componentFactory).ToSpecific();
+	            if (objectFactory != null)
 	            {
 	                // Takes only this factory's ISpcfManaged objects, including ancestors but no
 	                // prototypes or factory objects; the list is presized to the count found.
 	                IDictionary managedObjects = Spring.Objects.Factory.ObjectFactoryUtils.ObjectsOfTypeIncludingAncestors(
-	                    o, typeof(ISpcfManaged), false, false);
+	                    objectFactory, typeof(ISpcfManaged), false, false);
 
 	                initializables = SpcfArrayList<ISpcfManaged>.CreateInstance<ISpcfManaged>(managedObjects.Count);
 	                foreach (Object managedObject in managedObjects.Values)

@@ -103,10 +103,9 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Factory
 
             try
             {
-                object obj = mPlatformSpecific.GetObject(name);
                 // The cast is unchecked by Spring, so a wrong T raises InvalidCastException, which
                 // none of these catch blocks handle.
-                return (T)obj;
+                return (T)mPlatformSpecific.GetObject(name);
             }
             catch (NoSuchObjectDefinitionException x)
             {
@@ -129,8 +128,7 @@ namespace Intuit.Spc.Foundations.ComponentSpecific.Factory
 
             try
             {
-                object obj = mPlatformSpecific.GetObject(name, requiredType);
-                return (T)obj;
+                return (T)mPlatformSpecific.GetObject(name, requiredType);
             }
             catch (NoSuchObjectDefinitionException x)
             {
